@@ -1,0 +1,7 @@
+namespace MelsaZo.Models
+{
+    public class BaseTable
+    {
+        public string? CreateUser { get; set; }
+    }
+}

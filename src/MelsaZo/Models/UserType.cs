@@ -1,0 +1,11 @@
+namespace MelsaZo.Models
+{
+    public enum UserType
+    {
+        None,
+        Inner,
+        Customs,
+        Vendor,
+        Customer
+    }
+}
