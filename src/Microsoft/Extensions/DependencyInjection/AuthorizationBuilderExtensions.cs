@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Authorization;
 
 namespace Microsoft.Extensions.DependencyInjection
 {
-    public static class AuthorizationBuilderExtentions
+    public static class AuthorizationBuilderExtensions
     {
         public static void AddEvrerelAuthorization(this IServiceCollection services)
         {
