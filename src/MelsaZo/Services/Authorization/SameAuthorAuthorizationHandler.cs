@@ -11,7 +11,7 @@ namespace MelsaZo.Services.Authorization
         {
             // Succeeds only when the caller's id equals the record's CreateUser; otherwise it
             // neither succeeds nor fails, leaving other handlers free to grant access.
-            if (context.User!.GetUserId() == resource.CreateUser)
+            if (context.User.GetUserId() == resource.CreateUser)
             {
                 context.Succeed(requirement);
             }
